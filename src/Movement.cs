@@ -480,7 +480,7 @@ public class Movement : MonoBehaviour {
 	}
 	void OnMouseExit()
 	{
-		if (selected.tag != "King" || selected.tag != "Attacker" || selected.tag != "Defender") 
+		if (selected == null || selected.tag != "King" || selected.tag != "Attacker" || selected.tag != "Defender") 
 		{
 		mouse.collider.gameObject.renderer.material.color = Color.white;
 		}
