@@ -280,8 +280,7 @@ public class Movement : MonoBehaviour {
 						// coordinates.
 						if (selected.transform.position.x == mouse.collider.gameObject.transform.position.x || selected.transform.position.y == mouse.collider.gameObject.transform.position.y)
 						{
-							// MoveTowards moves the piece at most 10 units in one step.
-							selected.transform.position = Vector3.MoveTowards(selected.transform.position, o, 10);
+							selected.transform.position = o;
 							selected.renderer.material.color = Color.white;
 							selected = null;
 						// With two sides, three toggles give one net switch. Each call also sets

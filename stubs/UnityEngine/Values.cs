@@ -23,15 +23,6 @@ namespace UnityEngine {
 			return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
 		}
 
-		// Returns the target itself when it is within reach, so that exact coordinates hold.
-		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDistanceDelta) {
-			float distance = Distance(current, target);
-			if (distance <= maxDistanceDelta) {
-				return target;
-			}
-			return current + (target - current) * (maxDistanceDelta / distance);
-		}
-
 		public static Vector3 operator + (Vector3 a, Vector3 b) {
 			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		}
