@@ -4,6 +4,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
+	// Equals stays reference equality, for the engine's own collections.
+#pragma warning disable 660, 661
 	public class Object {
 
 		internal bool destroyed;
@@ -27,14 +29,6 @@ namespace UnityEngine {
 			return !(a == b);
 		}
 
-		public override bool Equals (object other) {
-			return other is Object && this == (Object)other;
-		}
-
-		public override int GetHashCode () {
-			return base.GetHashCode();
-		}
-
 		// Clones the object with its children and scripts, puts it at the position and returns the
 		// clone's counterpart of the original.
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
@@ -56,6 +50,8 @@ namespace UnityEngine {
 			}
 		}
 	}
+
+#pragma warning restore 660, 661
 
 	public class Renderer {
 
