@@ -154,7 +154,7 @@ public class Movement : MonoBehaviour {
 		// this frame.
 		Physics.Raycast(ray, out mouse, 1000);
 		
-		if (Input.GetMouseButtonDown(0) && mouse.collider.tag == "NewGameB")
+		if (Input.GetMouseButtonDown(0) && mouse.collider != null && mouse.collider.tag == "NewGameB")
 		{
 			// ResetBoard reads the old turn to decide how many toggles it needs, so it has to run
 			// before turn is set here.
@@ -162,22 +162,22 @@ public class Movement : MonoBehaviour {
 			turn = "Attacker";
 		}
 		
-		if (Input.GetMouseButtonDown(0) && mouse.collider.tag == "HowToB")
+		if (Input.GetMouseButtonDown(0) && mouse.collider != null && mouse.collider.tag == "HowToB")
 		{
 			// The menu pages sit beside the board at x = 70 and x = -70. Moving the camera back to
 			// x = 0 shows the board again.
 			GameObject.Find("MainCamera").transform.position = new Vector3(70, 0, -10);
 		}
-		else if (Input.GetMouseButtonDown(0) && mouse.collider.tag == "CreditsB")
+		else if (Input.GetMouseButtonDown(0) && mouse.collider != null && mouse.collider.tag == "CreditsB")
 		{
 			GameObject.Find("MainCamera").transform.position = new Vector3(-70, 0, -10);
 		}
-		else if (Input.GetMouseButtonDown(0) && mouse.collider.tag == "BackB"  || Input.GetKeyDown(KeyCode.Backspace))
+		else if (Input.GetMouseButtonDown(0) && mouse.collider != null && mouse.collider.tag == "BackB"  || Input.GetKeyDown(KeyCode.Backspace))
 		{
 			Debug.Log("Going back!");
 			GameObject.Find("MainCamera").transform.position = new Vector3(0, 0, -10);
 		}
-		else if (Input.GetMouseButtonDown(0) && mouse.collider.tag == "QuitB")
+		else if (Input.GetMouseButtonDown(0) && mouse.collider != null && mouse.collider.tag == "QuitB")
 		{
 			Application.Quit();
 		}
@@ -199,7 +199,7 @@ public class Movement : MonoBehaviour {
 		// this same frame.
 		bool justSelected = false;
 		
-		if (Input.GetMouseButtonDown(0)) 
+		if (Input.GetMouseButtonDown(0) && mouse.collider != null) 
 		{
 			if (mouse.collider.tag == "King" || mouse.collider.tag == "Attacker" || mouse.collider.tag == "Defender") 
 			{
@@ -231,7 +231,7 @@ public class Movement : MonoBehaviour {
 			}
 		}
 
-		if (selected != null)
+		if (selected != null && mouse.collider != null)
 		{
 		Vector3 other = mouse.collider.gameObject.transform.position;
 		Vector3 o = new Vector3(other.x, mouse.collider.gameObject.transform.position.y, -2);
@@ -469,7 +469,7 @@ public class Movement : MonoBehaviour {
 	{
 		// Pieces get a hover tint only while no piece is selected, so the grey selection colour is
 		// not overwritten.
-		if (mouse.collider.tag == "King" || mouse.collider.tag == "Attacker" || mouse.collider.tag == "Defender") 
+		if (mouse.collider != null && (mouse.collider.tag == "King" || mouse.collider.tag == "Attacker" || mouse.collider.tag == "Defender")) 
 		{
 			if (selected == null)
 			{

@@ -16,9 +16,10 @@ public class PieceLeft : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Flags are cleared every frame, so they stay true only while a trigger keeps reporting.
+	/// Flags are cleared at each physics step, before the triggers report, so they stay true only
+	/// while a trigger keeps reporting.
 	/// </summary>
-	public void Update() {
+	public void FixedUpdate() {
 		DtestiLeft = false;
 		AtestiLeft = false;
 	}

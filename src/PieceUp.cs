@@ -17,9 +17,10 @@ public class PieceUp : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Flags are cleared every frame, so they hold only while a trigger keeps reporting.
+	/// Flags are cleared at each physics step, before the triggers report, so they hold only
+	/// while a trigger keeps reporting.
 	/// </summary>
-	public void Update() {
+	public void FixedUpdate() {
 		DtestiUp = false;
 		AtestiUp = false;
 	}

@@ -54,7 +54,9 @@ public class GameTests {
 
 	[Fact]
 	public void OnlyTheSideToMoveSelectsAndTheRightButtonClearsTheChoice () {
-		string[] screens = Screens(Play("click F8", "click D11", "show", "rclick", "show"));
+		string output = Play("click F8", "click D11", "point 0 8", "show", "rclick", "show");
+		string[] screens = Screens(output);
+		Assert.DoesNotContain("Exception", output);
 		Assert.Equal('D', At(screens[0], "F8"));
 		Assert.Equal('a', At(screens[0], "D11"));
 		Assert.Equal('A', At(screens[1], "D11"));
@@ -121,8 +123,8 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void ThePointerFromAPieceOntoTheRimTintsItAndLeavingTheRimThrowsNothing () {
-		string output = Play("point F7", "point 0 6.3", "show", "point E8");
+	public void ThePointerFromAPieceOntoTheRimTintsItAndLeavingOrEnteringTheRimThrowsNothing () {
+		string output = Play("point F7", "point 0 6.3", "show", "point E8", "point 0 8", "point 0 6.3");
 		Assert.Equal('d', At(Screens(output)[0], "F7"));
 		Assert.DoesNotContain("Exception", output);
 	}

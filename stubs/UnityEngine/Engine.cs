@@ -31,6 +31,8 @@ namespace UnityEngine {
 				}
 			}
 
+			// One physics step a frame: FixedUpdate, then the trigger messages.
+			Each("FixedUpdate");
 			List<Collider> boxes = Boxes().ToList();
 			Dictionary<Collider, List<Collider>> now = new Dictionary<Collider, List<Collider>>();
 			foreach (Collider trigger in boxes.Where(b => b.isTrigger)) {
@@ -60,11 +62,7 @@ namespace UnityEngine {
 				hovered = under;
 			}
 
-			foreach (MonoBehaviour script in scripts.ToArray()) {
-				if (script.started && script.gameObject.active) {
-					Call(script, "Update");
-				}
-			}
+			Each("Update");
 
 			List<(MonoBehaviour script, string method, float time)> due = invokes.FindAll(c => c.time <= time);
 			invokes.RemoveAll(c => c.time <= time);
@@ -82,6 +80,14 @@ namespace UnityEngine {
 			scripts.RemoveAll(s => s.Dead);
 			Array.Clear(Input.buttons);
 			Input.key = null;
+		}
+
+		static void Each (string method) {
+			foreach (MonoBehaviour script in scripts.ToArray()) {
+				if (script.started && script.gameObject.active) {
+					Call(script, method);
+				}
+			}
 		}
 
 		static void Mark (Object obj) {
