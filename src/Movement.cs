@@ -233,12 +233,10 @@ public class Movement : MonoBehaviour {
 
 		if (selected != null && mouse.collider != null)
 		{
-		Vector3 other = mouse.collider.gameObject.transform.position;
-		Vector3 o = new Vector3(other.x, mouse.collider.gameObject.transform.position.y, -2);
-		Vector3 c = new Vector3(selected.transform.position.x, selected.transform.position.y, selected.transform.position.z);
+		Vector3 target = new Vector3(mouse.collider.gameObject.transform.position.x, mouse.collider.gameObject.transform.position.y, -2);
 		// dist is measured to the target at z = -2, so the path check below stops at the clicked
 		// square.
-		float dist = Vector3.Distance(c, o);
+		float dist = Vector3.Distance(selected.transform.position, target);
 		Vector3 direction = new Vector3((mouse.collider.gameObject.transform.position.x - selected.transform.position.x),(mouse.collider.gameObject.transform.position.y - selected.transform.position.y), 0);
 		Debug.DrawRay(selected.transform.position, direction, Color.green);
 		RaycastHit hit;
@@ -280,7 +278,7 @@ public class Movement : MonoBehaviour {
 						// coordinates.
 						if (selected.transform.position.x == mouse.collider.gameObject.transform.position.x || selected.transform.position.y == mouse.collider.gameObject.transform.position.y)
 						{
-							selected.transform.position = o;
+							selected.transform.position = target;
 							selected.renderer.material.color = Color.white;
 							selected = null;
 						// With two sides, three toggles give one net switch. Each call also sets
@@ -304,7 +302,7 @@ public class Movement : MonoBehaviour {
 						{
 				if (Won != true)
 				{
-        			selected.transform.position = o;
+        			selected.transform.position = target;
         			GameObject.FindGameObjectWithTag("DefVictory").transform.position = new Vector3(0, 0, -3);
         			Debug.Log("Defenders won!");
         			selected.renderer.material.color = Color.white;
@@ -320,7 +318,7 @@ public class Movement : MonoBehaviour {
 						{
 				if (Won != true)
 				{
-        			selected.transform.position = o;
+        			selected.transform.position = target;
         			GameObject.FindGameObjectWithTag("DefVictory").transform.position = new Vector3(0, 0, -3);
         			Debug.Log("Defenders won!");
         			selected.renderer.material.color = Color.white;
@@ -336,7 +334,7 @@ public class Movement : MonoBehaviour {
 						{
 				if (Won != true)
 				{
-        			selected.transform.position = o;
+        			selected.transform.position = target;
         			GameObject.FindGameObjectWithTag("DefVictory").transform.position = new Vector3(0, 0, -3);
         			Debug.Log("Defenders won!");
         			selected.renderer.material.color = Color.white;
@@ -352,7 +350,7 @@ public class Movement : MonoBehaviour {
 						{
 				if (Won != true)
 				{
-        			selected.transform.position = o;
+        			selected.transform.position = target;
         			GameObject.FindGameObjectWithTag("DefVictory").transform.position = new Vector3(0, 0, -3);
         			Debug.Log("Defenders won!");
         			selected.renderer.material.color = Color.white;
@@ -374,7 +372,7 @@ public class Movement : MonoBehaviour {
 				{
 					if (selected.transform.position.x == mouse.collider.gameObject.transform.position.x || selected.transform.position.y == mouse.collider.gameObject.transform.position.y)
 						{
-						selected.transform.position = o;
+						selected.transform.position = target;
 						selected.renderer.material.color = Color.white;
 						selected = null;
 						ChangeTurn(); ChangeTurn(); ChangeTurn();
