@@ -92,7 +92,7 @@ public class Movement : MonoBehaviour {
 		
 		// Row and column 0 are never filled. Only indices 1 to 11 hold names, for example [3,7] =
 		// "C7". The array is local, so it is dropped when Start returns.
-		string[,] MyArray = new string[12, 12];
+		string[,] squareNames = new string[12, 12];
 		
 		for (int i = 1; i < 12; i++)
 		{
@@ -100,47 +100,47 @@ public class Movement : MonoBehaviour {
  		{
    			if (i == 1)
     			{
-     				MyArray[i,j]="A" + j;
+     				squareNames[i,j]="A" + j;
     			}
     			if (i == 2)
     			{
-     				MyArray[i,j]="B" + j;
+     				squareNames[i,j]="B" + j;
     			}
     			if (i == 3)
     			{
-     				MyArray[i,j]="C" + j;
+     				squareNames[i,j]="C" + j;
     			}
     			if (i == 4)
     			{
-     				MyArray[i,j]="D" + j;
+     				squareNames[i,j]="D" + j;
     			}
     			if (i == 5)
     			{
-     				MyArray[i,j]="E" + j;
+     				squareNames[i,j]="E" + j;
     			}
     			if (i == 6)
     			{
-     				MyArray[i,j]="F" + j;
+     				squareNames[i,j]="F" + j;
     			}
     			if (i == 7)
     			{
-     				MyArray[i,j]="G" + j;
+     				squareNames[i,j]="G" + j;
     			}
     			if (i == 8)
     			{
-     				MyArray[i,j]="H" + j;
+     				squareNames[i,j]="H" + j;
     			}
     			if (i == 9)
     			{
-     				MyArray[i,j]="I" + j;
+     				squareNames[i,j]="I" + j;
     			}
     			if (i == 10)
     			{
-     				MyArray[i,j]="J" + j;
+     				squareNames[i,j]="J" + j;
     			}
     			if (i == 11)
     			{
-     				MyArray[i,j]="K" + j;
+     				squareNames[i,j]="K" + j;
     			}
  		}
 		}
